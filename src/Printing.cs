@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using System.Drawing.Printing;
 using System.Drawing.Text;
 using Math3D;
-using Conical3D;
+using static DaltaLix.Conical3D;
 using System.IO;
 
 namespace DaltaLix
@@ -738,7 +738,7 @@ namespace DaltaLix
 
                 try
                 {
-                    image = Image.FromFile(StartUpPath + "\\Files\\FORM3500.bmp");    //Retrieve the FORM3500.bmp Image.
+                    image = Image.FromFile(Path.Combine(StartUpPath, "Files", "FORM3500.bmp"));    //Retrieve the FORM3500.bmp Image.
                 }
                 catch (Exception ex)
                 {
@@ -799,7 +799,7 @@ namespace DaltaLix
                 {
                     idx = tobeSplit.IndexOf(Environment.NewLine);
                     tempList.Add(tobeSplit.Substring(0, idx) + Environment.NewLine);
-                    tobeSplit = tobeSplit.Substring(idx + 2);
+                    tobeSplit = tobeSplit.Substring(idx + Environment.NewLine.Length);
                 }
                 else if (tobeSplit.Substring(0, 80).Contains(" "))
                 {
@@ -837,7 +837,7 @@ namespace DaltaLix
                 {
                     idx = tobeSplit.IndexOf(Environment.NewLine);
                     tempList.Add(tobeSplit.Substring(0, idx) + Environment.NewLine);
-                    tobeSplit = tobeSplit.Substring(idx + 2);
+                    tobeSplit = tobeSplit.Substring(idx + Environment.NewLine.Length);
                 }
                 else if (tobeSplit.Substring(0, 58).Contains(" "))
                 {
@@ -1295,8 +1295,8 @@ namespace DaltaLix
         
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            Dispose();
             Close();
+            Dispose();
         }
 
         private Image SketchImage(Image scratchPad)
