@@ -5,7 +5,7 @@
 # Safe to run again. Run as root.
 set -e
 need=""
-for p in mono-devel libgdiplus xvfb xauth cups cups-pdf; do
+for p in mono-devel libgdiplus xvfb xauth cups printer-driver-cups-pdf; do   # printer-driver-cups-pdf is cups-pdf
     dpkg -s "$p" >/dev/null 2>&1 || need="$need $p"
 done
 if [ -n "$need" ]; then
