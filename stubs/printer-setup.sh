@@ -12,9 +12,9 @@ if [ -n "$need" ]; then
     apt-get update
     DEBIAN_FRONTEND=noninteractive apt-get install -y --no-install-recommends $need
 fi
-pgrep -x cupsd >/dev/null || cupsd
-for i in 1 2 3 4 5 6 7 8 9 10; do
-    lpstat -r >/dev/null 2>&1 && break
+for i in 1 2 3 4 5 6 7 8 9 10; do   # lpstat -r exits 0 either way; a cupsd still stopping is started again
+    LC_ALL=C lpstat -r 2>/dev/null | grep -qx 'scheduler is running' && break
+    pgrep -x cupsd >/dev/null || cupsd
     sleep 1
 done
 lpstat -p PDF >/dev/null 2>&1 || lpadmin -p PDF -v cups-pdf:/ -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd -E
