@@ -38,7 +38,11 @@ namespace DaltaLix
                     if (outletWidth > Greatest) Greatest = outletWidth;
                     if (height > Greatest) Greatest = height;
                     if (Greatest == 0)
+                    {
+                        p.Dispose();
+                        g.Dispose();
                         return i;
+                    }
                     Norm = 120 / Greatest;
 
                     int nSegments = 20;
@@ -84,6 +88,7 @@ namespace DaltaLix
                 }
 
                 p.Dispose();
+                g.Dispose();
                 return i;
             }
 

@@ -419,8 +419,10 @@ namespace DaltaLix
             input.CurrentDensityUnit = cboDensityUnit.Text;
             input.MaterialType = txtMaterialType.Text;
 
-            Printing printing = new Printing();
-            printing.ShowDialog();
+            using (Printing printing = new Printing())
+            {
+                printing.ShowDialog();
+            }
         }
 
         #endregion

@@ -41,7 +41,11 @@ namespace Math3D
             if (length > Greatest) Greatest = length;
             if (dischargeLength > Greatest) Greatest = dischargeLength;
             if (Greatest == 0)
+            {
+                p.Dispose();
+                g.Dispose();
                 return i;
+            }
             Norm = 120 / Greatest;
 
             double offset = 0;   //Outlet centred under the inlet.
@@ -69,6 +73,7 @@ namespace Math3D
             }
 
             p.Dispose();
+            g.Dispose();
             return i;
         }
 

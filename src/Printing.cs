@@ -370,6 +370,7 @@ namespace DaltaLix
                     e.HasMorePages = false;
                     return;
                 }
+                scratchPadImage.Dispose();
 
                 var imageOne = (Image)null;
 
@@ -383,6 +384,7 @@ namespace DaltaLix
                     Point[] destPara3 = destPara2;
 
                     e.Graphics.DrawImage(imageOne, destPara3);    //Display the Image.
+                    imageOne.Dispose();
                 }
                 catch (Exception ex)
                 {
@@ -407,6 +409,7 @@ namespace DaltaLix
                     Point[] destPara3 = destPara2;
 
                     e.Graphics.DrawImage(imageTwo, destPara3);   //Display the Image.
+                    imageTwo.Dispose();
                 }
                 catch (Exception ex)
                 {
@@ -602,6 +605,8 @@ namespace DaltaLix
                 g.DrawString("Page " + currentPage + " of " + totalPages, askingFont, Brushes.Black, 670, 1025);
 
                 font.Dispose();   //Release unused resources
+                nfont.Dispose();
+                blackPen.Dispose();
                 maroonBrush.Dispose();
 
                 isSpecsChecked = false;   //Reset this page check to false.
@@ -631,10 +636,15 @@ namespace DaltaLix
                 float topMargin = e.MarginBounds.Top;
 
                 string pathString = "";
+                string text;
 
                 try
                 {
                     pathString = StartUpPath + "\\Files\\Install.TXT";
+                    using (FileStream fs = File.Open(pathString, FileMode.Open, FileAccess.Read, FileShare.Read))
+                    {
+                        text = File.ReadAllText(pathString, Encoding.Default);
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -646,11 +656,6 @@ namespace DaltaLix
                     return;
                 }
 
-                string text;
-                using (FileStream fs = File.Open(pathString, FileMode.Open, FileAccess.Read, FileShare.Read))
-                {
-                    text = File.ReadAllText(pathString, Encoding.Default);
-                }
                 string[] tempGround = SplitStrings2(BuildInstallInstructions());    //This is the recommended install text.
 
                 string[] source = SplitStrings2(text);  //Get the standard instructions text.
@@ -756,6 +761,7 @@ namespace DaltaLix
                 Point[] destPara3 = destPara2;
 
                 e.Graphics.DrawImage(image, destPara3);    //Display the Image.
+                image.Dispose();
 
                 Graphics g = e.Graphics;
                 g.TextRenderingHint = TextRenderingHint.AntiAlias;

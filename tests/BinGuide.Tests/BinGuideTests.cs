@@ -177,7 +177,7 @@ namespace BinGuide.Tests
             return right - left;
         }
 
-        static int PreviewPages(bool specs, bool install, bool guide)
+        static int PreviewPages(bool specs, bool install, bool guide, string startUpPath = null)
         {
             using (Printing printing = new Printing())
             {
@@ -186,6 +186,7 @@ namespace BinGuide.Tests
                 Assert.True(File.Exists(Path.Combine(printing.StartUpPath, "Files", "Install.TXT")));
                 Assert.True(File.Exists(Path.Combine(printing.StartUpPath, "Files", "FORM3500.bmp")));
 
+                printing.StartUpPath = startUpPath ?? printing.StartUpPath;
                 ((CheckBox)printing.Controls["cbxSpecs"]).Checked = specs;
                 ((CheckBox)printing.Controls["cbxInstall"]).Checked = install;
                 ((CheckBox)printing.Controls["cbxGuide"]).Checked = guide;
@@ -208,6 +209,27 @@ namespace BinGuide.Tests
 
             Fill(Form1.input, "Conical", 120, 0, 24, 0, 48, 50);
             Assert.Equal(3, PreviewPages(true, true, true));
+
+            string message = null;   //Install.TXT missing: the page is dropped with a message, and the preview goes on.
+            Timer timer = new Timer();
+            timer.Interval = 200;
+            timer.Tick += delegate
+            {
+                Form box = null;
+                foreach (Form open in Application.OpenForms)
+                {
+                    box = open is Printing ? box : open;
+                }
+                if (box != null)
+                {
+                    timer.Stop();
+                    message = box.Text;
+                    box.Close();
+                }
+            };
+            timer.Start();
+            Assert.Equal(1, PreviewPages(false, true, false, Path.Combine(Path.GetTempPath(), "NoBinGuideFiles")));
+            Assert.Equal("Teldetec BinGuide Application Error", message);
         }
 
         static string Instructions()
