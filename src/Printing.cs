@@ -341,8 +341,7 @@ namespace DaltaLix
                         Point destPoint1 = new Point(350, 100);
                         Point destPoint2 = new Point(750, 100);
                         Point destPoint3 = new Point(350, 350);
-                        Point[] destPara2 = { destPoint1, destPoint2, destPoint3 };
-                        destPara = destPara2;
+                        destPara = new Point[] { destPoint1, destPoint2, destPoint3 };
 
                         e.Graphics.DrawImage(scratchPadImage, destPara);
                     }
@@ -354,8 +353,7 @@ namespace DaltaLix
                         Point destPoint1 = new Point(350, 100);
                         Point destPoint2 = new Point(750, 100);
                         Point destPoint3 = new Point(350, 500);
-                        Point[] destPara2 = { destPoint1, destPoint2, destPoint3 };
-                        destPara = destPara2;
+                        destPara = new Point[] { destPoint1, destPoint2, destPoint3 };
 
                         e.Graphics.DrawImage(scratchPadImage, destPara);
                     }
@@ -372,7 +370,7 @@ namespace DaltaLix
                 }
                 scratchPadImage.Dispose();
 
-                var imageOne = (Image)null;
+                Image imageOne = null;
 
                 try
                 {
@@ -380,10 +378,9 @@ namespace DaltaLix
                     Point destPoint1 = new Point(25, 625);   //Needed for the image to fit onto the page.
                     Point destPoint2 = new Point(380, 625);
                     Point destPoint3 = new Point(25, 1000);
-                    Point[] destPara2 = { destPoint1, destPoint2, destPoint3 };
-                    Point[] destPara3 = destPara2;
+                    destPara = new Point[] { destPoint1, destPoint2, destPoint3 };
 
-                    e.Graphics.DrawImage(imageOne, destPara3);    //Display the Image.
+                    e.Graphics.DrawImage(imageOne, destPara);    //Display the Image.
                     imageOne.Dispose();
                 }
                 catch (Exception ex)
@@ -397,7 +394,7 @@ namespace DaltaLix
                 }
                 
 
-                var imageTwo = (Image)null;
+                Image imageTwo = null;
 
                 try
                 {
@@ -405,10 +402,9 @@ namespace DaltaLix
                     Point destPoint1 = new Point(450, 625);    //Needed for the image to fit onto the page.
                     Point destPoint2 = new Point(790, 625);
                     Point destPoint3 = new Point(450, 1000);
-                    Point[] destPara2 = { destPoint1, destPoint2, destPoint3 };
-                    Point[] destPara3 = destPara2;
+                    destPara = new Point[] { destPoint1, destPoint2, destPoint3 };
 
-                    e.Graphics.DrawImage(imageTwo, destPara3);   //Display the Image.
+                    e.Graphics.DrawImage(imageTwo, destPara);   //Display the Image.
                     imageTwo.Dispose();
                 }
                 catch (Exception ex)
@@ -739,7 +735,7 @@ namespace DaltaLix
                 pageCounter++;
                 currentPage++;
 
-                var image = (Image)null;
+                Image image = null;
 
                 try
                 {
@@ -757,10 +753,9 @@ namespace DaltaLix
                 Point destPoint1 = new Point(25, 50);    //Needed for the image to fit onto the page.
                 Point destPoint2 = new Point(800, 50);
                 Point destPoint3 = new Point(25, 1000);
-                Point[] destPara2 = { destPoint1, destPoint2, destPoint3 };
-                Point[] destPara3 = destPara2;
+                Point[] destPara = { destPoint1, destPoint2, destPoint3 };
 
-                e.Graphics.DrawImage(image, destPara3);    //Display the Image.
+                e.Graphics.DrawImage(image, destPara);    //Display the Image.
                 image.Dispose();
 
                 Graphics g = e.Graphics;
@@ -794,7 +789,6 @@ namespace DaltaLix
         {
             if (string.IsNullOrEmpty(tobeSplit)) tobeSplit = "";
 
-            string[] returnArray;
             List<string> tempList = new List<string>();
 
             while (tobeSplit.Length > 80)
@@ -824,15 +818,13 @@ namespace DaltaLix
 
             tempList.Add(tobeSplit);
 
-            returnArray = tempList.ToArray();
-            return returnArray;
+            return tempList.ToArray();
         }
 
         static string[] SplitStrings2(string tobeSplit)
         {
             if (string.IsNullOrEmpty(tobeSplit)) tobeSplit = "";
 
-            string[] returnArray;
             List<string> tempList = new List<string>();
 
             while (tobeSplit.Length > 58)
@@ -862,8 +854,7 @@ namespace DaltaLix
 
             tempList.Add(tobeSplit);
 
-            returnArray = tempList.ToArray();
-            return returnArray;
+            return tempList.ToArray();
 
         }
 
@@ -1278,19 +1269,14 @@ namespace DaltaLix
 
         private double DistanceAlongSlope(double angleDeg, double vertDistance)
         {
-            double whatIsdist = 0.0;
-
             if (angleDeg == 0 || vertDistance == 0)
             {
-                whatIsdist = 0;
-                return whatIsdist;
+                return 0;
             }
             else
             {
-                whatIsdist = vertDistance / Math.Sin(angleDeg * (3.14159 / 180));
+                return vertDistance / Math.Sin(angleDeg * (3.14159 / 180));
             }
-
-            return whatIsdist;
         }
 
         /// <summary>
