@@ -319,14 +319,14 @@ namespace DaltaLix
                 float ypos = 485;
                 //The following string variables are to be used in building the introductory line in the bottom area of page one.
 
-                string[] strStest;
+                string[] recommendationLines;
 
-                string StrdischType = "";
+                string strDischargeType = "";
                 string strWidth = "";
-                string strHeight = "";
+                string strDischargeWidth = "";
 
-                strStest = SplitStrings(input.RecommendationText);
-                int stHeight = strStest.Length * 20 + 15;
+                recommendationLines = SplitStrings(input.RecommendationText);
+                int recommendationHeight = recommendationLines.Length * 20 + 15;
 
 
                 Image scratchPadImage = null;   //Used to display the the computer drawn image of the bin.
@@ -419,11 +419,11 @@ namespace DaltaLix
 
                 //Rectangle for the general description of the product of interest.
 
-                SolidBrush maroonBrush = new SolidBrush(Color.Yellow);
+                SolidBrush yellowBrush = new SolidBrush(Color.Yellow);
 
-                e.Graphics.DrawRectangle(Pens.Black, 25, 480, 800, stHeight);
+                e.Graphics.DrawRectangle(Pens.Black, 25, 480, 800, recommendationHeight);
 
-                e.Graphics.FillRectangle(maroonBrush, 25, 480, 800, stHeight);
+                e.Graphics.FillRectangle(yellowBrush, 25, 480, 800, recommendationHeight);
 
                 Graphics g = e.Graphics;
                 Font font = new Font(ff, 14, FontStyle.Bold);
@@ -434,19 +434,19 @@ namespace DaltaLix
                     default:
                         break;
                     case "Rectangular":
-                        StrdischType = "Rectangular centered";
+                        strDischargeType = "Rectangular centered";
                         strWidth = "Inlet Width (x)";
-                        strHeight = "Outlet Width (x)";
+                        strDischargeWidth = "Outlet Width (x)";
                         break;
                     case "Offset":
-                        StrdischType = "Rectangular offset";
+                        strDischargeType = "Rectangular offset";
                         strWidth = "Inlet Width (x)";
-                        strHeight = "Outlet Width (x)";
+                        strDischargeWidth = "Outlet Width (x)";
                         break;
                     case "Conical":
-                        StrdischType = "Circular centered";
+                        strDischargeType = "Circular centered";
                         strWidth = "Inlet Diameter (x)";
-                        strHeight = "Outlet Diameter (x)";
+                        strDischargeWidth = "Outlet Diameter (x)";
                         break;
                 }
 
@@ -455,7 +455,7 @@ namespace DaltaLix
 
                 Pen blackPen = new Pen(Color.Black);
 
-                g.DrawString("Bin Geometry (Tapered Section): " + StrdischType + " discharge", nfont, Brushes.Black, 20, 80);
+                g.DrawString("Bin Geometry (Tapered Section): " + strDischargeType + " discharge", nfont, Brushes.Black, 20, 80);
 
                 //Add a border around each line item here:
 
@@ -482,7 +482,7 @@ namespace DaltaLix
                 endingHeight = endingHeight + 20;
                 startingHeight = startingHeight + 20;
 
-                g.DrawString(strHeight, nfont, Brushes.Black, 25, startingHeight);
+                g.DrawString(strDischargeWidth, nfont, Brushes.Black, 25, startingHeight);
                 g.DrawString(input.CurrentDischargeWidth.ToString(NumberFormat), nfont, Brushes.Black, 170, startingHeight);
                 g.DrawString(input.CurrentDischargeWidthUnit, nfont, Brushes.Black, 250, startingHeight);
                 g.DrawLine(blackPen, new Point(20, endingHeight), new Point(290, endingHeight));
@@ -585,10 +585,10 @@ namespace DaltaLix
                 g.DrawLine(blackPen, new Point(260, 367), new Point(260, endingHeight));
                 g.DrawLine(blackPen, new Point(370, 367), new Point(370, endingHeight));
 
-                foreach (string lines in strStest)
+                foreach (string line in recommendationLines)
                 {
                     Ypos = ypos + (count * font.GetHeight(e.Graphics));
-                    e.Graphics.DrawString(lines, font, Brushes.Black, xpos, Ypos, new StringFormat());
+                    e.Graphics.DrawString(line, font, Brushes.Black, xpos, Ypos, new StringFormat());
                     count++;
                 }
 
@@ -603,7 +603,7 @@ namespace DaltaLix
                 font.Dispose();   //Release unused resources
                 nfont.Dispose();
                 blackPen.Dispose();
-                maroonBrush.Dispose();
+                yellowBrush.Dispose();
 
                 isSpecsChecked = false;   //Reset this page check to false.
 
@@ -652,7 +652,7 @@ namespace DaltaLix
                     return;
                 }
 
-                string[] tempGround = SplitStrings2(BuildInstallInstructions());    //This is the recommended install text.
+                string[] thisInstallation = SplitStrings2(BuildInstallInstructions());    //This is the recommended install text.
 
                 string[] source = SplitStrings2(text);  //Get the standard instructions text.
 
@@ -672,7 +672,7 @@ namespace DaltaLix
                 e.Graphics.DrawString("This Installation", font, Brushes.Black, leftMargin, ypos, new StringFormat());
                 count++;
 
-                foreach (string line in tempGround)
+                foreach (string line in thisInstallation)
                 {
                     ypos = topMargin + 5 + (count * newFont.GetHeight(e.Graphics));
                     e.Graphics.DrawString(line, newFont, Brushes.Black,
@@ -951,14 +951,14 @@ namespace DaltaLix
             string vibs;
             double theSlope;
             int vibSpot = 0;
-            string bingShape = "";
+            string dischargeShape = "";
 
             if (input.CurrentRecommendation == Models.NoModelSuitable)
             {
                 return "No model recommended.";
             }
 
-            string veeBee = input.CurrentRecommendation.ToString().Substring(5);
+            string modelName = input.CurrentRecommendation.ToString().Substring(5);
 
             if (input.NumberOfVibrators == "1")
             {
@@ -972,17 +972,17 @@ namespace DaltaLix
             switch (input.Geometry)
             {
                 case "Rectangular":
-                    bingShape = "rectangular centered";
+                    dischargeShape = "rectangular centered";
                     break;
                 case "Offset":
-                    bingShape = "rectangular offset";
+                    dischargeShape = "rectangular offset";
                     break;
                 case "Conical":
-                    bingShape = "circular centered";
+                    dischargeShape = "circular centered";
                     break;
             }
 
-            string testOne = string.Format("For this bin with a {0} discharge, we recommend using {1} Teldetec Model {2} Vibrator{3}.", bingShape, input.NumberOfVibrators, veeBee, vibs);
+            string strIntroduction = string.Format("For this bin with a {0} discharge, we recommend using {1} Teldetec Model {2} Vibrator{3}.", dischargeShape, input.NumberOfVibrators, modelName, vibs);
 
             //One Vibrator
 
@@ -1036,7 +1036,7 @@ namespace DaltaLix
                             (input.CurrentHeight / 3).ToString("#####.##"), input.CurrentHeightUnit, DistanceAlongSlope(theSlope, Convert.ToDouble(input.CurrentHeight / 3)).ToString("#####.##"));
                     }
 
-                    strReturnMe = testOne + Environment.NewLine + Environment.NewLine + strFirstVib;
+                    strReturnMe = strIntroduction + Environment.NewLine + Environment.NewLine + strFirstVib;
                     break;
                 case "2":
                     strFirstVib = "Vibrator 1" + Environment.NewLine + "The center of the first vibrator should be located at approximately 1/3 of the height ";
@@ -1126,7 +1126,7 @@ namespace DaltaLix
                         strSecondVib = strSecondVib + string.Format("For your installation, this position is approximately {0}{1} from the lower edge of the cone, measured vertically, or {2}{1} from the lower edge of the cone, measured along the conical surface.  The vibrator sould be located approximately 180 degrees around the from (ie: directly opposite) Vibrator 1",
                             (input.CurrentHeight / 4).ToString("#####.##"), input.CurrentHeightUnit, DistanceAlongSlope(theSlope, Convert.ToDouble(input.CurrentHeight / 4)).ToString("#####.##"));
                     }
-                    strReturnMe = testOne + Environment.NewLine + Environment.NewLine + strFirstVib + Environment.NewLine + Environment.NewLine + strSecondVib;
+                    strReturnMe = strIntroduction + Environment.NewLine + Environment.NewLine + strFirstVib + Environment.NewLine + Environment.NewLine + strSecondVib;
                     break;
                 case "3":
                     strFirstVib = "Vibrator 1" + Environment.NewLine + "The center of the first vibrator should be located at approximately 1/3 of the height ";
@@ -1257,7 +1257,7 @@ namespace DaltaLix
                             (input.CurrentHeight / 2).ToString("#####.##"), input.CurrentHeightUnit, DistanceAlongSlope(theSlope, Convert.ToDouble(input.CurrentHeight / 2)).ToString("#####.##"));
                     }
 
-                    strReturnMe = testOne + Environment.NewLine + Environment.NewLine + strFirstVib + Environment.NewLine + Environment.NewLine + strSecondVib + 
+                    strReturnMe = strIntroduction + Environment.NewLine + Environment.NewLine + strFirstVib + Environment.NewLine + Environment.NewLine + strSecondVib + 
                         Environment.NewLine + Environment.NewLine + strThirdVib;
                     break;
                 default:
