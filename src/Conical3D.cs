@@ -46,44 +46,44 @@ namespace DaltaLix
                     Norm = 120 / Greatest;
 
                     int nSegments = 20;
-                    double[] inleix = new double[nSegments];
-                    double[] inleiy = new double[nSegments];
-                    double inleiz;
-                    double[] outleix = new double[nSegments];
-                    double[] outleiy = new double[nSegments];
-                    double outleiz;
+                    double[] inletX = new double[nSegments];
+                    double[] inletY = new double[nSegments];
+                    double inletZ;
+                    double[] outletX = new double[nSegments];
+                    double[] outletY = new double[nSegments];
+                    double outletZ;
                     double Theta = (360 / nSegments) * (2 * 3.14159 / 360);
                     for (int n = 0; n <= nSegments - 1; n++)
                     {
-                        outleix[n] = Norm * outletWidth / 2 * Math.Cos(n * Theta - 10);
-                        outleiy[n] = Norm * outletWidth / 2 * Math.Sin(n * Theta - 10);
+                        outletX[n] = Norm * outletWidth / 2 * Math.Cos(n * Theta - 10);
+                        outletY[n] = Norm * outletWidth / 2 * Math.Sin(n * Theta - 10);
                     }
-                    outleiz = -Norm * height / 2.5;
+                    outletZ = -Norm * height / 2.5;
 
                     /* outlet points */
                     for (int n = 0; n <= nSegments - 2; n++)
                     {
-                        g.DrawLine(p, FauxThreeDPoints(outleix[n], outleiy[n], outleiz), FauxThreeDPoints(outleix[n + 1], outleiy[n + 1], outleiz));
+                        g.DrawLine(p, FauxThreeDPoints(outletX[n], outletY[n], outletZ), FauxThreeDPoints(outletX[n + 1], outletY[n + 1], outletZ));
                     }
-                    g.DrawLine(p, FauxThreeDPoints(outleix[nSegments - 1], outleiy[nSegments - 1], outleiz), FauxThreeDPoints(outleix[0], outleiy[0], outleiz));
+                    g.DrawLine(p, FauxThreeDPoints(outletX[nSegments - 1], outletY[nSegments - 1], outletZ), FauxThreeDPoints(outletX[0], outletY[0], outletZ));
 
                     /* inlet points */
                     for (int n = 0; n <= nSegments - 1; n++)
                     {
-                        inleix[n] = Norm * inletWidth / 2 * Math.Cos(n * Theta - 10);
-                        inleiy[n] = Norm * inletWidth / 2 * Math.Sin(n * Theta - 10);
+                        inletX[n] = Norm * inletWidth / 2 * Math.Cos(n * Theta - 10);
+                        inletY[n] = Norm * inletWidth / 2 * Math.Sin(n * Theta - 10);
                     }
-                    inleiz = Norm * height / 2.5;
+                    inletZ = Norm * height / 2.5;
                     for (int n = 0; n <= nSegments - 2; n++)
                     {
-                        g.DrawLine(p, FauxThreeDPoints(inleix[n], inleiy[n], inleiz), FauxThreeDPoints(inleix[n + 1], inleiy[n + 1], inleiz));
+                        g.DrawLine(p, FauxThreeDPoints(inletX[n], inletY[n], inletZ), FauxThreeDPoints(inletX[n + 1], inletY[n + 1], inletZ));
                     }
-                    g.DrawLine(p, FauxThreeDPoints(inleix[nSegments - 1], inleiy[nSegments - 1], inleiz), FauxThreeDPoints(inleix[0], inleiy[0], inleiz));
+                    g.DrawLine(p, FauxThreeDPoints(inletX[nSegments - 1], inletY[nSegments - 1], inletZ), FauxThreeDPoints(inletX[0], inletY[0], inletZ));
 
                     /* vertical lines */ 
                     for (int n = 0; n <= nSegments - 1; n+=3)
                     {
-                        g.DrawLine(p, FauxThreeDPoints(inleix[n], inleiy[n], inleiz), FauxThreeDPoints(outleix[n], outleiy[n], outleiz));
+                        g.DrawLine(p, FauxThreeDPoints(inletX[n], inletY[n], inletZ), FauxThreeDPoints(outletX[n], outletY[n], outletZ));
                     }
                 }
 
@@ -92,19 +92,19 @@ namespace DaltaLix
                 return i;
             }
 
-            Point FauxThreeDPoints(Double x, double y, double z)
+            Point FauxThreeDPoints(double x, double y, double z)
             {
                 double boxWidth = 400;
                 double boxLength = 300;
 
-                double v = 1.1;
+                double tilt = 1.1;
 
-                double Xxx = boxWidth / 2 - x;
-                double Yyy = boxLength / 2 - y;
+                double boxX = boxWidth / 2 - x;
+                double boxY = boxLength / 2 - y;
 
-                double f1 = boxLength / (boxLength + Yyy * Math.Sin(v));
-                double newX = (f1 * Xxx) + boxWidth / 2;
-                double newY = (f1) * Yyy * Math.Cos(v) + boxLength / 2;
+                double perspective = boxLength / (boxLength + boxY * Math.Sin(tilt));
+                double newX = (perspective * boxX) + boxWidth / 2;
+                double newY = (perspective) * boxY * Math.Cos(tilt) + boxLength / 2;
                 return new Point(Convert.ToInt32(newX-150), Convert.ToInt32(newY-50-z));
             }
 
