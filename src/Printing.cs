@@ -637,10 +637,7 @@ namespace DaltaLix
                 try
                 {
                     pathString = StartUpPath + "\\Files\\Install.TXT";
-                    using (FileStream fs = File.Open(pathString, FileMode.Open, FileAccess.Read, FileShare.Read))
-                    {
-                        text = File.ReadAllText(pathString, Encoding.Default);
-                    }
+                    text = File.ReadAllText(pathString, Encoding.Default);
                 }
                 catch (Exception ex)
                 {
